@@ -7,7 +7,7 @@ public class Hint_Populate_Data : MonoBehaviour
 	public string[] hint_data;
 	public int display_hintNumber;
 	public int previousHint;
-	public static bool enableHints;
+	public static bool enableHints = true;
 	// Use this for initialization
 	void Start()
 	{

@@ -185,7 +185,7 @@ public class MyStoreHandler : MonoBehaviour, IGSSInAppPurchases
         {
             ConsoliGSSUtills.logScreen("In Apps Purchased Successfully: Unlock All Levels");
             //Unlock All
-            int currentFine = PlayerPrefs.GetInt("unlockLevel", 10);
+            PlayerPrefs.SetInt("unlockLevel", 10);
             Menus_Script_Handler.msh.levelCheck();
 
         }
@@ -226,7 +226,7 @@ public class MyStoreHandler : MonoBehaviour, IGSSInAppPurchases
             ConsoliGSSUtills.logScreen("In Apps Purchased Successfully: Unlock Everything");
             //Unlock All
             //Unlock Levels
-            int currentFine = PlayerPrefs.GetInt("unlockLevel", 10);
+            PlayerPrefs.SetInt("unlockLevel", 10);
             Menus_Script_Handler.msh.levelCheck();
             //Remove Ads
             ConsoliGSSUtills.removeAds();
