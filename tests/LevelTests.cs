@@ -147,12 +147,12 @@ public class LevelTests : SceneTest
         BoxCollider box = obstacle.AddComponent<BoxCollider>();
         healthscript health = obstacle.AddComponent<healthscript>();
         scene.SetActive(true);
-        health.TakeDamage(60, Vector3.zero);
+        health.TakeDamage(60, new Vector3());
         Assert.Equal(40, health.currenthealth);
         Assert.False(box.isTrigger);
-        health.TakeDamage(60, Vector3.zero);
+        health.TakeDamage(60, new Vector3());
         Assert.True(box.isTrigger);
-        health.TakeDamage(60, Vector3.zero);
+        health.TakeDamage(60, new Vector3());
         Assert.Equal(-20, health.currenthealth);
     }
 
