@@ -26,12 +26,11 @@ public class explodetruck3 : MonoBehaviour
 
     IEnumerator TruckDrop()
     {
-
+        // Set first, so FixedUpdate starts TruckDrop only once.
+        ok = true;
         rb.AddForce(transform.up * thrust);
         yield return new WaitForSeconds(1);
         // Sent one second after the upward push, with the same size.
         rb.AddForce(transform.up * -thrust);
-        // This is set last, so FixedUpdate stops starting TruckDrop only after the downward push.
-        ok = true;
     }
 }

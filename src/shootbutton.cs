@@ -61,6 +61,8 @@ public class shootbutton : MonoBehaviour
             // Releases a held shoot press before the button is hidden.
             ShootButton.GetComponent<UnityEngine.EventSystems.EventTrigger>().OnPointerUp(null);
 
+            // Stops a gun animation still waiting to show the shoot button.
+            StopAllCoroutines();
             StartCoroutine(hideAnimatedGunOn());
             ShootButton.SetActive(false);
            

@@ -132,7 +132,7 @@ public class LevelTests : SceneTest
         Rigidbody body1 = truck1.AddComponent<Rigidbody>();
         truck1.AddComponent<explodetruck3>().thrust = 10;
         scene.SetActive(true);
-        UnityHost.Frame(0.5f);
+        Run(2, 0.5f);
         Assert.Equal(5, body.velocity.y, 3);
         Assert.Equal(5, body1.velocity.y, 3);
         Run(4, 0.5f);
@@ -260,6 +260,11 @@ public class LevelTests : SceneTest
         Run(8, 0.5f);
         Assert.True(car.Box.activeSelf);
         Assert.False(car.GunHideAnimation.activeSelf);
+
+        car.gameObject.SendMessage("OnTriggerEnter", zone);
+        car.gameObject.SendMessage("OnTriggerExit", zone);
+        Run(14, 0.5f);
+        Assert.False(car.ShootButton.activeSelf || hud.brakes);
 
         UnityHost.Reset();
         scene = new GameObject("level 1");

@@ -95,6 +95,11 @@ namespace UnityEngine
             }
         }
 
+        internal static void stop(MonoBehaviour owner)
+        {
+            coroutines.RemoveAll(w => w.owner == owner);
+        }
+
         internal static void destroy(GameObject g, float t)
         {
             doomed.Add(new KeyValuePair<GameObject, double>(g, clock + t));
