@@ -82,8 +82,7 @@ public class MyStoreHandler : MonoBehaviour, IGSSInAppPurchases
     /// </summary>
     public int getTotalCoins () 
 	{
-		int currentCoins = PlayerPrefs.GetInt ("kTotalCoins");
-		return(currentCoins);
+		return(PlayerPrefs.GetInt ("kTotalCoins"));
 	}
 
 	/// <summary>

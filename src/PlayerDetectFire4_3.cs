@@ -39,8 +39,8 @@ public class PlayerDetectFire4_3 : MonoBehaviour
         if (!ok)
         {
             Debug.Log("check");
-            GameObject prefab2 = Instantiate(explosion, tip.transform.position, tip.transform.rotation);
-            GameObject prefab = Instantiate(rocket, tip.transform.position, tip.transform.rotation);
+            Instantiate(explosion, tip.transform.position, tip.transform.rotation);
+            Instantiate(rocket, tip.transform.position, tip.transform.rotation);
             yield return new WaitForSeconds(5);
             StartCoroutine(FireDelay());
         }

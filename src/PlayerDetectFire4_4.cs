@@ -39,8 +39,8 @@ public class PlayerDetectFire4_4 : MonoBehaviour
         if (!ok1)
         {
             Debug.Log("check");
-            GameObject prefab2 = Instantiate(explosion1, tip1.transform.position, tip1.transform.rotation);
-            GameObject prefab = Instantiate(rocket1, tip1.transform.position, tip1.transform.rotation);
+            Instantiate(explosion1, tip1.transform.position, tip1.transform.rotation);
+            Instantiate(rocket1, tip1.transform.position, tip1.transform.rotation);
             yield return new WaitForSeconds(5);
             StartCoroutine(FireDelay());
         }
