@@ -35,9 +35,9 @@ public class HomingMissile_Launcher2 : MonoBehaviour {
     }
 
     void CreateExplosion() {            
-        GameObject a = Instantiate(explosion, transform.position, transform.rotation);
+        GameObject spawnedExplosion = Instantiate(explosion, transform.position, transform.rotation);
         // The explosion is removed after five seconds; the missile itself goes at once.
-        Destroy(a, 5f);
+        Destroy(spawnedExplosion, 5f);
         Destroy(gameObject);
     }
 }

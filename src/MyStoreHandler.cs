@@ -54,12 +54,12 @@ public class MyStoreHandler : MonoBehaviour, IGSSInAppPurchases
     /// </summary>
     void OnEnable()
     {
-        ConsoliAds.onRewardedVideoAdShownEvent += rewardedAdCompleted2;
+        ConsoliAds.onRewardedVideoAdShownEvent += rewardedAdCompleted;
     }
 
     void OnDisable()
     {
-        ConsoliAds.onRewardedVideoAdShownEvent -= rewardedAdCompleted2;
+        ConsoliAds.onRewardedVideoAdShownEvent -= rewardedAdCompleted;
     }
     #endregion
 
@@ -88,9 +88,9 @@ public class MyStoreHandler : MonoBehaviour, IGSSInAppPurchases
 	/// <summary>
 	/// Stores the value as given, with no lower bound; callers must keep it non-negative.
 	/// </summary>
-	public void setTotalCoins (int temp)
+	public void setTotalCoins (int coins)
 	{
-        totalCoins = temp;
+        totalCoins = coins;
         PlayerPrefs.SetInt("kTotalCoins", totalCoins);
     }
 
@@ -138,7 +138,7 @@ public class MyStoreHandler : MonoBehaviour, IGSSInAppPurchases
     /// Pays videoReward only when inMyStoreRewardedAds is set, yet refreshes the coin display on
     /// every shown ad.
     /// </summary>
-    void rewardedAdCompleted2()
+    void rewardedAdCompleted()
     {
         if (inMyStoreRewardedAds)
         {
